@@ -9,6 +9,8 @@ public class highscore_control : MonoBehaviour {
 
 	public ship_control sc;
 	public button_menu bt;
+	// The game server, set by the scene.
+	public string server="http://203.0.113.10:8002";
 
 	private GUIStyle style2;
 	private GUIStyle style1 = new GUIStyle();
@@ -33,7 +35,7 @@ public class highscore_control : MonoBehaviour {
 			name0 = "Your score";
 		}
 
-		string url = "http://203.0.113.10:8002/hd981/wsdl.php?id="+id+"&cmd=top5";
+		string url = server+"/hd981/wsdl.php?id="+id+"&cmd=top5";
 		WWW w = new WWW (url);
 		// The request runs as a coroutine. Until it finishes, OnGUI draws the rows with
 		// name1..score5 still unset.

@@ -21,6 +21,8 @@ public class option_menu : MonoBehaviour {
 	private GUIStyle style1=new GUIStyle();
 	private GUIStyle style2;
 	private GUIStyle style3;
+	// The game server, set by the scene.
+	public string server="http://203.0.113.10:8002";
 	// Use this for initialization
 	void Start () {
 		id=PlayerPrefs.GetString("id");
@@ -142,7 +144,7 @@ public class option_menu : MonoBehaviour {
 		if(gameObject.name=="button_ok"){
 			// Name and phone hold only letters and digits after filtering, so they need no URL
 			// escaping.
-			string url = "http://203.0.113.10:8002/hd981/wsdl.php?id="+id+"&nm="+name0+"&ph="+phone;
+			string url = server+"/hd981/wsdl.php?id="+id+"&nm="+name0+"&ph="+phone;
 			WWW request = new WWW(url);
 			StartCoroutine(WaitForRequest(request));
 

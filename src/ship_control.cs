@@ -143,9 +143,9 @@ public class ship_control : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		rigidbody.velocity=transform.right*shipSpeed*Time.deltaTime;
-		// Distance is measured from the world origin using the ship's x and y. Within checkrange
-		// the radar text turns red.
-		playerDist=Mathf.Sqrt(Mathf.Pow(GameObject.Find("SHIP").transform.position.y,2)+Mathf.Pow(GameObject.Find("SHIP").transform.position.x,2));
+		// Distance is measured from the world origin using the ship's x and z, on the sea. Within
+		// checkrange the radar text turns red.
+		playerDist=Mathf.Sqrt(Mathf.Pow(GameObject.Find("SHIP").transform.position.z,2)+Mathf.Pow(GameObject.Find("SHIP").transform.position.x,2));
 		if (playerDist<=checkrange){
 			GameObject.Find("Rada").GetComponent<TextMesh>().color=Color.red;
 		}else{
