@@ -26,6 +26,7 @@ namespace UnityEngine {
 			}
 			copy.transform.position = position;
 			copy.transform.rotation = rotation;
+			copy.transform.localScale = source.transform.localScale;
 			return copy;
 		}
 	}
@@ -91,7 +92,6 @@ namespace UnityEngine {
 
 		public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
 		public Transform transform { get { return gameObject.transform; } }
-		public Renderer renderer { get { return gameObject.renderer; } }
 		public AudioSource audio { get { return gameObject.audio; } }
 		public Rigidbody rigidbody { get { return gameObject.rigidbody; } }
 	}
