@@ -110,6 +110,11 @@ namespace UnityEngine {
 			if (GUI.click != null) GUIPass();
 			GUI.typed = typed;
 			GUIPass();
+			UseUpFrameInput();
+		}
+
+		// A click, a tap and typed text.
+		static void UseUpFrameInput() {
 			Input.mouseButtonDown = false;
 			Input.touches.Clear();
 			GUI.click = null;
@@ -127,11 +132,8 @@ namespace UnityEngine {
 			PlayerPrefs.DeleteAll();
 			Input.keys.Clear();
 			Input.acceleration = new Vector3();
-			Input.mouseButtonDown = false;
-			Input.touches.Clear();
+			UseUpFrameInput();
 			GUI.controls.Clear();
-			GUI.click = null;
-			GUI.typed = null;
 			GUI.focus = -1;
 			Application.loadedLevelName = null;
 		}
