@@ -142,7 +142,8 @@ public class ship_control : MonoBehaviour {
 	}
 	// Update is called once per frame
 	void Update () {
-		rigidbody.velocity=transform.right*shipSpeed*Time.deltaTime;
+		// Scaled by the fixed time step, not the frame's, so the speed is the same at any frame rate.
+		rigidbody.velocity=transform.right*shipSpeed*Time.fixedDeltaTime;
 		// Distance is measured from the world origin using the ship's x and z, on the sea. Within
 		// checkrange the radar text turns red.
 		playerDist=Mathf.Sqrt(Mathf.Pow(GameObject.Find("SHIP").transform.position.z,2)+Mathf.Pow(GameObject.Find("SHIP").transform.position.x,2));

@@ -26,6 +26,10 @@ public class GameTests : EngineTest {
 		float x = Ship.transform.position.x;
 		Host.Run("frame 10");
 		Assert.True(Ship.transform.position.x > x);
+		Vector3 velocity = Ship.rigidbody.velocity;
+		Time.deltaTime = 0.04f;
+		Host.Run("frame");
+		Assert.Equal(velocity, Ship.rigidbody.velocity);
 	}
 
 	[Theory]

@@ -77,6 +77,7 @@ namespace UnityEngine {
 
 	public static class Time {
 		public static float deltaTime = 0.02f;
+		public static float fixedDeltaTime = 0.02f;
 	}
 
 	public static class Application {
@@ -136,6 +137,7 @@ namespace UnityEngine {
 			GUI.controls.Clear();
 			GUI.focus = -1;
 			Application.loadedLevelName = null;
+			Time.deltaTime = Time.fixedDeltaTime;
 		}
 	}
 }
