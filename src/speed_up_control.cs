@@ -6,7 +6,7 @@ using UnityEngine;
 /// </summary>
 public class speed_up_control : MonoBehaviour {
 	public ship_control sc;
-	private int k;
+	private int frames;
 	private int sound=1;
 	// Use this for initialization
 	void Start () {
@@ -17,8 +17,8 @@ public class speed_up_control : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		k=k+1;
-		if (k%(6*120)==0){
+		frames=frames+1;
+		if (frames%(6*120)==0){
 			transform.position=new Vector3(Random.Range(-30,30),0,Random.Range(-30,30));
 		}
 	}
