@@ -12,7 +12,7 @@ public class help_control : MonoBehaviour {
 
 	private GUIStyle style1 = new GUIStyle();
 	private GUIStyle style2 = new GUIStyle();
-	private int fonts = 10;
+	private int fontSize = 10;
 
     private Vector2 scrollPos = new Vector2(0, 0);
 	/// <summary>
@@ -144,11 +144,11 @@ public class help_control : MonoBehaviour {
 		// Integer division happens before the multiply, so the size steps in multiples of 3. A
 		// width of 800 gives 800/120=6, then 18; a width of 1280 gives 30. Any width under 120
 		// gives 0.
-		fonts = Mathf.Abs(Screen.width / 120*3);
+		fontSize = Mathf.Abs(Screen.width / 120*3);
 		// The heading is 5 points larger than the body text.
-		style1.fontSize = fonts+5;
+		style1.fontSize = fontSize+5;
 		style1.normal.textColor = Color.yellow;
-		style2.fontSize = fonts;
+		style2.fontSize = fontSize;
 		// Word wrap is needed because the label is narrower than the paragraphs. Without it each
 		// paragraph would be one clipped line.
 		style2.wordWrap = true;

@@ -14,7 +14,7 @@ public class highscore_control : MonoBehaviour {
 
 	private GUIStyle style2;
 	private GUIStyle style1 = new GUIStyle();
-	private int fonts = 10;
+	private int fontSize = 10;
 
 	private string id, name0;
 	private int score;
@@ -127,19 +127,19 @@ public class highscore_control : MonoBehaviour {
 
 	void OnGUI () {
 		
-		fonts = Mathf.Abs(Screen.width / 120*3);
+		fontSize = Mathf.Abs(Screen.width / 120*3);
 		
 		// GUI.skin can only be read inside OnGUI, so this style is built here on every call rather
 		// than once in Start.
 		style2 = new GUIStyle(GUI.skin.box);
-		style2.fontSize = fonts+2;
+		style2.fontSize = fontSize+2;
 		if(lang==2){
 			GUI.Box(new Rect (Screen.width*3 / 10, Screen.height*1 / 5, Screen.width*2 / 5, Screen.height * 3 / 5), "Điểm cao nhất", style2);
 		}else{
 			GUI.Box(new Rect (Screen.width*3 / 10, Screen.height*1 / 5, Screen.width*2 / 5, Screen.height * 3 / 5), "High score", style2);
 		}
 		
-		style1.fontSize = fonts;
+		style1.fontSize = fontSize;
 		// Rows are spaced 3/40 of the screen height apart, from 7/20 down to 29/40, each shifted
 		// up by 1/20. At a height of 800, row 1 starts at 240 and each row is 60 lower.
 		GUI.Label(new Rect(Screen.width*7/20, Screen.height*7/20-Screen.height*1/20, Screen.width/5, Screen.height*1/20), "1 "+name1, style1);

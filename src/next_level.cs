@@ -7,7 +7,7 @@ using UnityEngine;
 public class next_level : MonoBehaviour {
 	private int score;
 	private int lang;
-	private int fonts=10;
+	private int fontSize=10;
 	private GUIStyle style1=new GUIStyle();
 	private GUIStyle style2;
 	private int kill;
@@ -77,15 +77,15 @@ public class next_level : MonoBehaviour {
 
 		// Integer division runs first. At width 1280, 1280/120 = 10, and times 3 gives font size
 		// 30. Widths under 120 give 0.
-		fonts=Mathf.Abs(Screen.width/120*3);
+		fontSize=Mathf.Abs(Screen.width/120*3);
 		style2=new GUIStyle(GUI.skin.box);
-		style2.fontSize=fonts+2;
+		style2.fontSize=fontSize+2;
 		// Only lang 2 shows the Vietnamese text. Any other value, including 0 when the key is
 		// unset, shows English.
 		if (lang==2){
 			GUI.Box(new Rect(Screen.width*3/10,Screen.height*1/5,Screen.width*2/5,Screen.height*3/5),"KẾT QUẢ",style2);
 			
-			style1.fontSize=fonts;
+			style1.fontSize=fontSize;
 			
 			GUI.Label(new Rect(Screen.width*7/20,Screen.height*7/20-Screen.height*1/20,Screen.width/5,Screen.height*1/20),"Tiêu diệt: ",style1);
 			GUI.Label(new Rect(Screen.width*12/20,Screen.height*7/20-Screen.height*1/20,Screen.width/10,Screen.height*1/20),""+kill,style1);
@@ -102,7 +102,7 @@ public class next_level : MonoBehaviour {
 		}else{
 			GUI.Box(new Rect(Screen.width*3/10,Screen.height*1/5,Screen.width*2/5,Screen.height*3/5),"RESULT",style2);
 			
-			style1.fontSize=fonts;
+			style1.fontSize=fontSize;
 			
 			GUI.Label(new Rect(Screen.width*7/20,Screen.height*7/20-Screen.height*1/20,Screen.width/5,Screen.height*1/20),"Killed: ",style1);
 			GUI.Label(new Rect(Screen.width*12/20,Screen.height*7/20-Screen.height*1/20,Screen.width/10,Screen.height*1/20),""+kill,style1);

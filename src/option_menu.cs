@@ -17,7 +17,7 @@ public class option_menu : MonoBehaviour {
 	private int music1=1;
 	private int sound1=1;
 	private int lang1;
-	private int fonts=10;
+	private int fontSize=10;
 	private GUIStyle style1=new GUIStyle();
 	private GUIStyle style2;
 	private GUIStyle style3;
@@ -58,26 +58,26 @@ public class option_menu : MonoBehaviour {
 	
 	}
 	void OnGUI(){
-		fonts=Mathf.Abs(Screen.width/120*3);
+		fontSize=Mathf.Abs(Screen.width/120*3);
 		style2=new GUIStyle(GUI.skin.textField);
 		style3=new GUIStyle(GUI.skin.box);
 		// Labels follow lang1 as loaded, not the toggles, so the text changes language only after
 		// the choice is saved.
 		if (lang1==2){
 
-			style3.fontSize=fonts+2;
+			style3.fontSize=fontSize+2;
 			GUI.Box(new Rect(Screen.width*3/10,Screen.height*1/5,Screen.width*2/5,Screen.height*3/5),"Cài đặt",style3);
 
-			style1.fontSize=fonts;
-			style2.fontSize=fonts-2;
+			style1.fontSize=fontSize;
+			style2.fontSize=fontSize-2;
 			style1.alignment=TextAnchor.MiddleLeft;
 			GUI.Label(new Rect(Screen.width*7/20,Screen.height*6/20,Screen.width/10,Screen.height*1/20),"Người chơi",style1);
-			name0=GUI.TextField(new Rect(Screen.width*7/20,Screen.height*7/20,Screen.width*3/10,fonts+6),name0,style2);
+			name0=GUI.TextField(new Rect(Screen.width*7/20,Screen.height*7/20,Screen.width*3/10,fontSize+6),name0,style2);
 			// Filtering runs on every GUI pass, so characters other than ASCII letters and digits
 			// vanish as soon as they are typed. The phone field keeps digits only.
 			name0=Regex.Replace(name0,@"[^a-zA-Z0-9]",string.Empty);
 			GUI.Label(new Rect(Screen.width*7/20,Screen.height*8/20,Screen.width/10,Screen.height*1/20),"Điện thoại",style1);
-			phone=GUI.TextField(new Rect(Screen.width*7/20,Screen.height*9/20,Screen.width*3/10,fonts+6),phone,style2);
+			phone=GUI.TextField(new Rect(Screen.width*7/20,Screen.height*9/20,Screen.width*3/10,fontSize+6),phone,style2);
 			phone=Regex.Replace(phone,@"[^0-9]",string.Empty);
 			GUI.Label(new Rect(Screen.width*7/20,Screen.height*11/20,Screen.width/10,Screen.height*1/20),"Nhạc nền",style1);
 			music=GUI.Toggle(new Rect(Screen.width*12/20,Screen.height*11/20,30,30),music,string.Empty);
@@ -94,18 +94,18 @@ public class option_menu : MonoBehaviour {
 
 		}else{
 
-			style3.fontSize=fonts+2;
+			style3.fontSize=fontSize+2;
 			GUI.Box(new Rect(Screen.width*3/10,Screen.height*1/5,Screen.width*2/5,Screen.height*3/5),"Option",style3);
 
-			style1.fontSize=fonts;
-			style2.fontSize=fonts-2;
+			style1.fontSize=fontSize;
+			style2.fontSize=fontSize-2;
 			style1.alignment=TextAnchor.MiddleLeft;
 			GUI.Label(new Rect(Screen.width*7/20,Screen.height*6/20,Screen.width/10,Screen.height*1/20),"Player name",style1);
 
-			name0=GUI.TextField(new Rect(Screen.width*7/20,Screen.height*7/20,Screen.width*3/10,fonts+6),name0,style2);
+			name0=GUI.TextField(new Rect(Screen.width*7/20,Screen.height*7/20,Screen.width*3/10,fontSize+6),name0,style2);
 			name0=Regex.Replace(name0,@"[^a-zA-Z0-9]",string.Empty);
 			GUI.Label(new Rect(Screen.width*7/20,Screen.height*8/20,Screen.width/10,Screen.height*1/20),"Mobile number",style1);
-			phone=GUI.TextField(new Rect(Screen.width*7/20,Screen.height*9/20,Screen.width*3/10,fonts+6),phone,style2);
+			phone=GUI.TextField(new Rect(Screen.width*7/20,Screen.height*9/20,Screen.width*3/10,fontSize+6),phone,style2);
 			phone=Regex.Replace(phone,@"[^0-9]",string.Empty);
 			
 
